@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using FirmwareUpgradeTool.Properties;
@@ -9,6 +10,8 @@ namespace FirmwareUpgradeTool
     {
         private static string PicsFolderName = "pic";
         private static string TextsFolderName = "Texts";
+        private static string TextsFileName = "WizardTexts.txt";
+        private static Dictionary<String, String> m_Texts;
    
         /// <summary>
         /// Pictures are read from the "pic" folder next to the executable, so they can be swapped
@@ -30,6 +33,27 @@ namespace FirmwareUpgradeTool
         {
             String pathname = AppDomain.CurrentDomain.BaseDirectory + PicsFolderName + "\\" + Resources.PicNamePanelMainScreen;
             return getImage(pathname);
+        }
+
+        /// <summary>
+        /// Texts are read once from the "Texts" folder next to the executable, where each line of
+        /// the texts file holds a key, an equals sign and the text.
+        /// </summary>
+        public static String getText(String a_Key)
+        {
+            if (m_Texts == null)
+            {
+                Dictionary<String, String> texts = new Dictionary<String, String>();
+                String pathname = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, TextsFolderName, TextsFileName);
+                foreach (String line in File.ReadAllLines(pathname))
+                {
+                    int separator = line.IndexOf('=');
+                    if (separator > 0)
+                        texts[line.Substring(0, separator)] = line.Substring(separator + 1);
+                }
+                m_Texts = texts;
+            }
+            return m_Texts[a_Key];
         }
 
         /// <summary>

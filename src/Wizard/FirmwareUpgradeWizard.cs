@@ -30,6 +30,9 @@ namespace Wizard
         ValidateUsbDisconnection,
         ValidateUsbDisconnection2,
         WaitForBootLdrFirmwareUpgrade,
+        // The tables write None at their two ends, where the machine looks for these names.
+        StartOfTransaction = None,
+        EndOfTransaction = None,
     }
 
     public enum SystemType
@@ -116,7 +119,7 @@ namespace Wizard
                 new WizardTransaction(
                     WizardStep.SafelyRemoveUsb,
                     WizardStep.ValidateUsbDisconnection2,
-                    WizardStep.UpdateConfigurationOnly  ),
+                    WizardStep.UpdateConfigurationAndBin ),
                 new WizardTransaction(
                     WizardStep.ValidateUsbDisconnection2,
                     WizardStep.DisconnectBatteryFromMedia,

@@ -26,7 +26,7 @@ namespace Wizard
                 new WizardTransaction(WizardStep.DisconnectBatteryFromMedia, WizardStep.DisconnectPowerFromMedia, WizardStep.ValidateUsbDisconnection2),
                 new WizardTransaction(WizardStep.DisconnectPowerFromMedia, WizardStep.ConnectThePowerCable2, WizardStep.DisconnectBatteryFromMedia),
                 new WizardTransaction(WizardStep.ConnectThePowerCable2, WizardStep.ConnectBackupBatteryFromMedia, WizardStep.DisconnectPowerFromMedia),
-                new WizardTransaction(WizardStep.ConnectBackupBatteryFromMedia, WizardStep.ProcessCompleted, WizardStep.ConnectBackupBatteryFromMedia),
+                new WizardTransaction(WizardStep.ConnectBackupBatteryFromMedia, WizardStep.ProcessCompleted, WizardStep.ConnectThePowerCable2),
                 new WizardTransaction(WizardStep.ProcessCompleted, WizardStep.None, WizardStep.WaitForBootLdrFirmwareUpgrade),
             };
 

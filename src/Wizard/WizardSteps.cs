@@ -98,13 +98,13 @@ namespace Wizard
 
 
                 case WizardStep.ValidateUsbDisconnection:
-                    newstep = new ValidateUsbDisconnectionStep(wizardMachine);
+                    newstep = new DisconnectUsbCableFromMediaStep(wizardMachine);
                     break;
 
                 // The second disconnection check is the same class, so the flow can check the USB
                 // twice at different points.
                 case WizardStep.ValidateUsbDisconnection2:
-                    newstep = new ValidateUsbDisconnectionStep(wizardMachine);
+                    newstep = new DisconnectUsbCableFromMediaStep(wizardMachine);
                     break;
 
                 case WizardStep.WaitForBootLdrFirmwareUpgrade:
