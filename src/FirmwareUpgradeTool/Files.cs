@@ -19,19 +19,19 @@ namespace FirmwareUpgradeTool
         /// </summary>
         public static Image getLoginImage()
         {
-            String pathname = AppDomain.CurrentDomain.BaseDirectory + PicsFolderName + "\\" + Resources.PicNameLogin;
+            String pathname = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, PicsFolderName, Resources.PicNameLogin);
             return getImage(pathname);
         }
 
         public static Image getSystemWithAccessoriesImage()
         {
-            String pathname = AppDomain.CurrentDomain.BaseDirectory + PicsFolderName + "\\" + Resources.PicNameSystemWithAccessories;
+            String pathname = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, PicsFolderName, Resources.PicNameSystemWithAccessories);
             return getImage(pathname);
         }
 
         public static Image getPanelMainScreenImage()
         {
-            String pathname = AppDomain.CurrentDomain.BaseDirectory + PicsFolderName + "\\" + Resources.PicNamePanelMainScreen;
+            String pathname = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, PicsFolderName, Resources.PicNamePanelMainScreen);
             return getImage(pathname);
         }
 

@@ -1,5 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
 using System.Windows.Forms;
 using Wizard;
 using Xunit;
@@ -38,6 +41,24 @@ namespace FirmwareUpgradeTool.Tests
             }
 
             new WizardDriver().Run(main.ShowDialog, script());
+        }
+
+        [Fact]
+        public void MainWindow_ShowsThePictureFromThePicFolder()
+        {
+            string folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "pic");
+            Directory.CreateDirectory(folder);
+            try
+            {
+                using (Bitmap picture = new Bitmap(30, 20))
+                    picture.Save(Path.Combine(folder, "System_W.PNG"), ImageFormat.Png);
+                using (MainForm main = new MainForm())
+                    Assert.Equal(new Size(30, 20), ((PictureBox)main.Controls["SystemPictureBox"]).Image.Size);
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
         }
 
         [Fact]

@@ -111,6 +111,30 @@ namespace FirmwareUpgradeTool.Tests
         }
 
         [Fact]
+        public void Shortcut_NextGoesStraightToItsTargetStep()
+        {
+            WizardTransaction[] table =
+            {
+                new WizardTransaction(WizardStep.FirmwareUpgradeWelcome, WizardStep.ConnectThePowerCable, WizardStep.StartOfTransaction),
+                new WizardTransaction(WizardStep.ConnectThePowerCable, WizardStep.ProcessCompleted, WizardStep.FirmwareUpgradeWelcome),
+                new WizardTransaction(WizardStep.ProcessCompleted, WizardStep.EndOfTransaction, WizardStep.ConnectThePowerCable),
+            };
+            WizardShortcut[] shortcuts = { new WizardShortcut(new Keys[0], WizardStep.ProcessCompleted) };
+            BaseWizardMachine wizard = new BaseWizardMachine(WizardStep.FirmwareUpgradeWelcome, table, shortcuts, SystemType.Unknown, "Shortcut");
+            IEnumerable<Func<bool>> script()
+            {
+                yield return () => wizard.Visible;
+                Click(wizard, "ButtonNext");
+                yield return () => StepText(wizard) != Text(T.FirmwareUpgradeWelcomeStep);
+                Assert.Equal(Text(T.ProcessCompleted), StepText(wizard));
+                Assert.Equal(3, StepNumber(wizard));
+                wizard.Close();
+            }
+
+            new WizardDriver().Run(wizard.ShowDialog, script());
+        }
+
+        [Fact]
         public void FirmwareUpgrade_PreviousGoesBackOneRowAndCancelClosesOnEveryStep()
         {
             MakeVersions();
