@@ -210,7 +210,8 @@ namespace Wizard
             }
             else
             {
-                ButtonNext.Text = a_Text;
+                if (!String.IsNullOrEmpty(a_Text))
+                    ButtonNext.Text = a_Text;
                 if (a_ShowIcon)
                     ButtonNext.Image = FirmwareUpgradeTool.Properties.Resources.arrow_right;
                 else
@@ -440,6 +441,7 @@ namespace Wizard
             {
                 SetNextStepCallback d = SetStep;
                 this.Invoke(d, new object[] { a_NextStep });
+                return;
             }
             else
             {
@@ -457,8 +459,8 @@ namespace Wizard
                 m_ActiveStepObj.OnEnter();
 
             }
-            // Runs in both branches, so a call from a worker thread recounts again after Invoke
-            // returns. A step not in the list gives Length + 1.
+            // Runs on the UI thread only; a call from a worker thread counts inside the Invoke above.
+            // A step not in the list gives Length + 1.
             m_CurrentStep = 1;
             foreach (WizardTransaction trans in m_TransactionList)
             {

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
 namespace Wizard
@@ -30,9 +31,18 @@ namespace Wizard
 		}
 
         /// <summary>
+        /// Pads every run of digits in a version name to the same width, so that names compare by
+        /// number.
+        /// </summary>
+        private static string getVersionSortKey(string a_Version)
+        {
+            return Regex.Replace(a_Version, @"\d+", a_Match => a_Match.Value.PadLeft(10, '0'));
+        }
+
+        /// <summary>
         /// Returns folder names in directory order, or null when the Versions folder is missing.
-        /// latestVersion is set to the index of the greatest name and left untouched when no folder
-        /// qualifies.
+        /// latestVersion is set to the index of the highest version and left untouched when no
+        /// folder qualifies.
         /// </summary>
         private string[] getVersionsItems(ref int latestVersion, bool bootLoaderOnly)
         {
@@ -64,9 +74,8 @@ namespace Wizard
                 {
                     
                     curVersion = possibleVersionSelection[ix];
-                    // String.Compare orders by text, not by number. Example: "2.9" ranks above
-                    // "2.10" because '9' sorts after '1'.
-                    comp = String.Compare(curVersion, lastVersion);
+                    // The digits are padded first, so "2.10" ranks above "2.9".
+                    comp = String.Compare(getVersionSortKey(curVersion), getVersionSortKey(lastVersion));
                     // A strict comparison keeps the first of two equal names.
                     if (comp > 0)
                     {
