@@ -503,8 +503,7 @@ namespace Wizard
         /// </summary>
         public void SetPrevStep()
         {
-            WizardTransaction[] transactionList = m_TransactionList;
-            foreach (WizardTransaction trans in transactionList)
+            foreach (WizardTransaction trans in m_TransactionList)
             {
                 if (trans == m_ActiveStep)
                 {

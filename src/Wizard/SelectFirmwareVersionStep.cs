@@ -105,14 +105,12 @@ namespace Wizard
             int latestVersionId = 0;
             
             // Get versions
-            Array list = null;
-
-               list = getVersionsItems(ref latestVersionId,true);
+            String[] list = getVersionsItems(ref latestVersionId, true);
 
             // With no Versions folder, the combo box is neither filled nor hidden here.
             if (list != null)
             {
-                m_WizardMachine.EnableComboBox((String[])list, latestVersionId);
+                m_WizardMachine.EnableComboBox(list, latestVersionId);
             }
         }
 
@@ -152,7 +150,6 @@ namespace Wizard
                         }
                         else
                         {
-                            FirmwareUpgradeWizard wizard = null;
                             SystemType sysType = SystemType.AlarmView;
 
                             // The test runs on the full path, lower-cased, and "avr" is checked
@@ -171,7 +168,7 @@ namespace Wizard
                             }
                             // Parameters are set on the new wizard before it is shown, because its
                             // steps read them on entry.
-                            wizard = new FirmwareUpgradeWizard(sysType, WizardStep.ConnectThePowerCable);
+                            FirmwareUpgradeWizard wizard = new FirmwareUpgradeWizard(sysType, WizardStep.ConnectThePowerCable);
 
                             wizard.SetParam("VersionName", m_WizardMachine.GetComboBoxSelectedItem());
                             wizard.SetParam("VersionPath", versionPath);

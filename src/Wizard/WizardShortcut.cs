@@ -32,9 +32,7 @@ namespace Wizard
             byte[] bits = BitConverter.GetBytes(keyState);
             Console.WriteLine("GetKeyState: key=" + key.ToString() + " , keyState=0x" + keyState.ToString("X") + " , bits[0] = " + bits[0].ToString("X") + " , bits[1] = " + bits[1].ToString("X"));
 
-            Boolean result = (bits[1] != 0);
-            
-            return result;
+            return bits[1] != 0;
 
         }
 
