@@ -3,8 +3,8 @@ using FirmwareUpgradeTool.Properties;
 namespace Wizard
 {
     /// <summary>
-    /// Entered after the USB-to-PC step is not reached yet; shows the cable picture and lets the
-    /// installer move forward or back freely.
+    /// Comes just before the USB-to-PC step; shows the cable picture and lets the installer move
+    /// forward or back freely.
     /// </summary>
     class ConnectUsbCableToMediaStep : BaseWizardStep
     {

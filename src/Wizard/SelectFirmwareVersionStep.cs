@@ -175,8 +175,8 @@ namespace Wizard
 
                             /*  start new wizard */
                             m_WizardMachine.Close();
-                            // Show is modeless, so this call returns at once, and the closed
-                            // wizard's caller is not held open by it.
+                            // Show opens the new wizard as a dialog, so this call returns only
+                            // when that wizard closes.
                             wizard.Show();
                         }
                     }
