@@ -82,7 +82,7 @@ namespace Wizard
             m_ElapssedTime++;
             // The timer is started with 1000 ms per tick, so 90 ticks allow about 90 seconds of
             // programming. No timer runs until the thread reports ProgrammingStarted, so the wait
-            // for a connection has no limit.
+            // for a connection is bounded by the thread's own drive search, not by this count.
             if (m_ElapssedTime >= MAX_CONFIGURATION_TIME)
             {
                 // Kill the thread if active.
